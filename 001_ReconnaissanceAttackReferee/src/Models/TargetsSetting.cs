@@ -1,5 +1,6 @@
 using GtrCommonUtil.ControlsBinding;
 using NPOIUtil;
+using NPOIUtil.CustomAttributes;
 
 namespace ReconnaissanceAttackReferee.Models
 {
@@ -17,7 +18,7 @@ namespace ReconnaissanceAttackReferee.Models
         
         private string id = string.Empty;
 
-        [System.ComponentModel.Description("目标编号"), Sequence(No = 1)]
+        [System.ComponentModel.Description("目标编号"), Sequence(No = 1), AddCondition]
         public string ID { get { return id; } set { SetProperty(ref id, value); } }
 
 
