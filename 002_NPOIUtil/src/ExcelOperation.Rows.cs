@@ -149,8 +149,12 @@ namespace NPOIUtil
 					if (row == null || !ConditionsMatch(GetEntity<T>(row), entity, typeof(CustomAttributes.DeleteConditionAttribute)))
 						continue;
 					sheet.RemoveRow(row);
-					if (i < sheet.LastRowNum)
-						sheet.ShiftRows(i + 1, sheet.LastRowNum, -1);
+					var lastRowNum = sheet.LastRowNum;
+					if (i >= lastRowNum)
+						continue;
+					// Shifting leaves the old last row behind empty.
+					sheet.ShiftRows(i + 1, lastRowNum, -1);
+					sheet.RemoveRow(sheet.GetRow(lastRowNum));
 				}
 			});
 		}
