@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace GtrCommonUtil.ControlsBinding
 {
@@ -16,13 +17,39 @@ namespace GtrCommonUtil.ControlsBinding
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// The thread telling the bindings of a change, 0 when none.
+        /// </summary>
+        private int _notifyingThread;
+
+        /// <summary>
+        /// Sets and announces a new value. A value set back while the change is being announced on
+        /// the same thread is ignored: Mono's bindings write a control's (formatted) text straight
+        /// back when they show it, which .NET's bindings never do.
+        /// </summary>
         protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
         {
-            if (EqualityComparer<T>.Default.Equals(storage, value))
+            if (_notifyingThread == Thread.CurrentThread.ManagedThreadId || EqualityComparer<T>.Default.Equals(storage, value))
                 return false;
             storage = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            Notify(propertyName);
             return true;
+        }
+
+        /// <summary>
+        /// Announces a change of the named property; an empty name means every property.
+        /// </summary>
+        internal void Notify(string propertyName)
+        {
+            _notifyingThread = Thread.CurrentThread.ManagedThreadId;
+            try
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            }
+            finally
+            {
+                _notifyingThread = 0;
+            }
         }
 
         #region ICustomTypeDescriptor: the type's own description, plus a changed event per property
@@ -53,7 +80,7 @@ namespace GtrCommonUtil.ControlsBinding
         object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) => this;
 
         /// <summary>
-        /// "{Property}Changed": its handlers run when PropertyChanged names that property.
+        /// "{Property}Changed": its handlers run when PropertyChanged names that property or none.
         /// </summary>
         private sealed class PropertyChangedEventDescriptor : EventDescriptor
         {
@@ -77,7 +104,7 @@ namespace GtrCommonUtil.ControlsBinding
                 var handler = (EventHandler)value;
                 PropertyChangedEventHandler relay = (sender, e) =>
                 {
-                    if (e.PropertyName == _propertyName)
+                    if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _propertyName)
                         handler(sender, EventArgs.Empty);
                 };
                 lock (Handlers)

@@ -1,6 +1,7 @@
 // Stand-in for the maker's GtrCommonUtil library (not served anywhere): written from the program's calls.
 using System;
 using System.IO;
+using GtrCommonUtil.ControlsBinding;
 
 namespace GtrCommonUtil
 {
@@ -22,6 +23,8 @@ namespace GtrCommonUtil
                 if (property.CanRead && targetProperty != null && targetProperty.CanWrite)
                     targetProperty.SetValue(target, property.GetValue(source));
             }
+            // Bindings that show several properties see the whole copy, not just its first part.
+            (target as BindableBase)?.Notify(string.Empty);
         }
 
         /// <summary>
