@@ -49,18 +49,9 @@ namespace ReconnaissanceAttackReferee.Tests
             base.Dispose();
         }
 
-        private void Receive(byte header, byte id, string text)
-        {
-            Receive(header, id, text.Select(c => (byte) c).ToArray());
-        }
+        private void Receive(byte header, byte id, string text) => Reach.Feed(_controller, header, id, text);
 
-        private void Receive(byte header, byte id, params byte[] data)
-        {
-            var frame = new List<byte> {header, id, (byte) data.Length};
-            frame.AddRange(data);
-            frame.Add((header == 0x54 ? data : frame.ToArray()).Aggregate((byte) 0, (check, b) => (byte) (check ^ b)));
-            Reach.Call(_controller, "SerialPort_DataReceived", frame.ToArray());
-        }
+        private void Receive(byte header, byte id, params byte[] data) => Reach.Feed(_controller, header, id, data);
 
         private T Control<T>(string name) => Reach.Get<T>(_form, name);
         private PlayerInfo Current => Reach.Get<PlayerInfo>(_form, "_CurrentPlayer");

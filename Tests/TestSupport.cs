@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ReconnaissanceAttackReferee.Models;
+using ReconnaissanceAttackReferee.ViewModels;
 using Xunit;
 
 // The program keeps its settings, workbooks and logs in its own folder, shared by these tests.
@@ -93,6 +94,21 @@ namespace ReconnaissanceAttackReferee.Tests
             return type.GetMethods(Any).First(method => method.Name == name && method.GetParameters().Length == args.Length)
                 .Invoke(owner is Type ? null : owner, args);
         }
+
+        /// <summary>
+        /// Hands the controller a frame as the remote controller sends it: header, ID, count,
+        /// data, and the check (over the data for 0x54 frames, over every byte before it otherwise).
+        /// </summary>
+        public static void Feed(Controller controller, byte header, byte id, params byte[] data)
+        {
+            var frame = new List<byte> {header, id, (byte) data.Length};
+            frame.AddRange(data);
+            frame.Add((header == 0x54 ? data : frame.ToArray()).Aggregate((byte) 0, (check, b) => (byte) (check ^ b)));
+            Call(controller, "SerialPort_DataReceived", frame.ToArray());
+        }
+
+        public static void Feed(Controller controller, byte header, byte id, string text) =>
+            Feed(controller, header, id, text.Select(c => (byte) c).ToArray());
 
         /// <summary>
         /// Runs the action, answering each message box it opens with the given result; returns the
