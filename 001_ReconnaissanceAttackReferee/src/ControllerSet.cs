@@ -29,10 +29,6 @@ namespace ReconnaissanceAttackReferee
 
         #region 构造
 
-        public ControllerSet() : this(null, 3, 120, 30)
-        {
-        }
-
         public ControllerSet(Controller controller, int targetCount, int matchTime, int testTime)
         {
             InitializeComponent();
@@ -92,8 +88,6 @@ namespace ReconnaissanceAttackReferee
         /// </summary>
         private void ControllerSet_Load(object sender, EventArgs e)
         {
-            if (_controller == null)
-                return;
             lblPort.Text = "端口：" + _controller.PortName;
             ShowVersion(_controller.VersionNo);
             _controller.SetVersionCallBack(ShowVersion);
@@ -106,8 +100,6 @@ namespace ReconnaissanceAttackReferee
         /// </summary>
         private void ControllerSet_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (_controller == null)
-                return;
             _controller.SetVersionCallBack(null);
             _controller.SetModeCallBack(null);
         }
