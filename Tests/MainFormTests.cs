@@ -143,6 +143,8 @@ namespace ReconnaissanceAttackReferee.Tests
         {
             SaveGroup(ConstInfo.PlayersFileNameR, Player("X1", "张三", 1));
             Start();
+            // A test run refused before the draw leaves the real run below a scored one.
+            Assert.Contains("请先抽取目标", Reach.Answering(DialogResult.OK, () => Click(_form, "BtnTest_Click")).Single());
             var drawn = DrawAndSend();
             Assert.Equal(3, drawn.Distinct().Count());
             Assert.Equal(string.Join("-", drawn.Select(id => (EnumTargets) id)), SavedR()[0].RandomTargets);

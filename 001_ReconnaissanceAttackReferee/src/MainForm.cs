@@ -109,6 +109,8 @@ namespace ReconnaissanceAttackReferee
             }
             catch (Exception ex)
             {
+                // A refused start leaves no test run behind, so the next run is scored.
+                _TestMode = false;
                 GtrMessageBox.ShowDialogResult(this, ex.Message, "提示", MessageBoxButtons.OK);
                 LogHelper.LogError("BtnBegin_Click：" + ex);
             }
