@@ -85,6 +85,10 @@ namespace ReconnaissanceAttackReferee.Tests
         [InlineData("54 07 01 05 06")]
         [InlineData("")]
         [InlineData(null)]
+        [InlineData("54")]
+        [InlineData("54 07")]
+        [InlineData("54 07 00 00")]
+        [InlineData("54 07 03 05 05")]
         public void UnPacket_RejectsBadCheckOrNoBytes(string hex)
         {
             Assert.False(new ControllerProtocol().UnPacket(Hex(hex)));

@@ -69,16 +69,19 @@ namespace ReconnaissanceAttackReferee.Models
         /// </summary>
         public bool UnPacket(byte[] bytes)
         {
-            // An empty or null buffer is rejected before any index is read.
-            if (bytes == null || bytes.Length == 0)
+            // A buffer too short to hold header, ID and length is rejected before any index is read.
+            if (bytes == null || bytes.Length < 3)
                 return false;
 
             var flag = false;
             header = bytes[0];
             iD = bytes[1];
             dataSize = bytes[2];
-            // One string per data byte; the length byte is trusted, so a short buffer yields fewer
-            // data strings and a check read from the wrong position.
+            // A packet with no data bytes, or with fewer bytes than its length byte and the check
+            // need, is invalid.
+            if (dataSize == 0 || bytes.Length < dataSize + 4)
+                return false;
+            // One string per data byte.
             data = new string[DataSize];
             for (int i = 0; i < dataSize; i++)
             {

@@ -327,7 +327,8 @@ namespace ReconnaissanceAttackReferee.ViewModels
             }
             catch (Exception)
             {
-
+                // A frame whose handling failed is dropped, so the scan starts afresh.
+                ResetCache();
             }
 
         }
