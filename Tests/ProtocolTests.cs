@@ -95,6 +95,17 @@ namespace ReconnaissanceAttackReferee.Tests
         }
 
         [Fact]
+        public void SerialPort_SetDcbFlag_ChangesTheCallersBlock()
+        {
+            var args = new object[] {4, 2, new SerialPortWin32.Dcb {flags = 0x31}};
+
+            typeof(SerialPortWin32).GetMethod("SetDcbFlag", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new SerialPortWin32(), args);
+
+            Assert.Equal(0x21u, ((SerialPortWin32.Dcb) args[2]).flags);
+        }
+
+        [Fact]
         public void Controller_Heartbeat_MarksConnected()
         {
             Feed(Ascii(0x01, "MYISRC"));

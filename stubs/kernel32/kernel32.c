@@ -154,8 +154,8 @@ EXPORT int GetCommState(int fd, DCB *dcb)
     return 1;
 }
 
-/* Raw 8-bit line with the DCB's baud, byte size, parity and stop bits; no flow control (the
- * program clears every flow-control flag). StopBits 1 (1.5) maps to CSTOPB, as UARTs do for 5 bits. */
+/* Raw 8-bit line with the DCB's baud, byte size, parity and stop bits; its flags are not read, so
+ * there is no flow control. StopBits 1 (1.5) maps to CSTOPB, as UARTs do for 5 bits. */
 EXPORT int SetCommState(int fd, DCB *dcb)
 {
     struct termios tio;

@@ -167,7 +167,7 @@ namespace ReconnaissanceAttackReferee.Models
         /// Positions 4 and 12 are two bits wide, 15 is 17 bits wide, and all others are one bit.
         /// Example: whichFlag 4, setting 2 clears 3&lt;&lt;4 = 0x30, then ORs in 0x20.
         /// </summary>
-        internal void SetDcbFlag(int whichFlag, int setting, Dcb dcb)
+        internal void SetDcbFlag(int whichFlag, int setting, ref Dcb dcb)
         {
             setting <<= whichFlag;
             uint num;
@@ -229,69 +229,79 @@ namespace ReconnaissanceAttackReferee.Models
                 LogHelper.LogError("INVALID HANDLE");
                 return false;
             }
-            // 清空串口上一次发送接收错误信息
-            ClearCommError();
-
-            // 设置串口通讯需要的接收和发送缓存区的大小.
-            if (!SetupComm(hFile, WriteBufferSize, ReadBufferSize))
+            // A failed setup call closes the handle before its IOException goes on, so the port is
+            // not left locked.
+            try
             {
-                WinIoError();
+                // 清空串口上一次发送接收错误信息
+                ClearCommError();
+
+                // 设置串口通讯需要的接收和发送缓存区的大小.
+                if (!SetupComm(hFile, ReadBufferSize, WriteBufferSize))
+                {
+                    WinIoError();
+                }
+
+
+                //** 设置串口传输时的 读和写超时
+                // 读串口信息之前调用GetCommTimeouts函数;
+                // 这样使用默认串口超时结构体的其他成员
+                // 允许仅仅修改比写时间超时。
+                GetCommTimeouts(hFile, ref lpCommTimeouts);
+
+                // 设置读和写时间超时在一个标准的串行端口传输速度.
+                lpCommTimeouts.ReadIntervalTimeout = -1;
+                // ReadIntervalTimeout of -1 with both read totals at zero makes ReadFile return at
+                // once with whatever is buffered, often zero bytes. This is why the reading loop
+                // polls.
+                lpCommTimeouts.ReadTotalTimeoutConstant = 0;
+                lpCommTimeouts.ReadTotalTimeoutMultiplier = 0;
+                lpCommTimeouts.WriteTotalTimeoutMultiplier = 0;
+                // Writes time out after WriteTimeout milliseconds, whatever the length, because the
+                // per-byte multiplier is zero.
+                lpCommTimeouts.WriteTotalTimeoutConstant = WriteTimeout;
+
+                SetCommTimeouts(hFile, ref lpCommTimeouts);
+
+                // 设置共同的状态为当前状态结构;
+                // 继续设置波特率、硬件控制设备串口，和灵魂。
+                GetCommStateNative(ref lpDcb);
+                // DCBlength must hold the struct size before SetCommState accepts the block.
+                lpDcb.DCBlength = Marshal.SizeOf(lpDcb);
+                lpDcb.BaudRate = BaudRate;
+                // Flags start from zero rather than from the port's current settings.
+                lpDcb.flags = 0u;
+                lpDcb.ByteSize = ByteSize;
+                lpDcb.StopBits = StopBits;
+                lpDcb.Parity = Parity;
+                SetDcbFlag(0, 1, ref lpDcb);
+                SetDcbFlag(1, (Parity != 0) ? 1 : 0, ref lpDcb);
+                SetDcbFlag(2, 0, ref lpDcb);
+                SetDcbFlag(3, 0, ref lpDcb);
+                SetDcbFlag(4, 0, ref lpDcb);
+                SetDcbFlag(6, 0, ref lpDcb);
+                SetDcbFlag(9, 1, ref lpDcb);
+                SetDcbFlag(8, 0, ref lpDcb);
+                SetDcbFlag(10, 0, ref lpDcb);
+                SetDcbFlag(11, 0, ref lpDcb);
+                SetDcbFlag(12, 0, ref lpDcb);
+                SetDcbFlag(14, 0, ref lpDcb);
+                lpDcb.wReserved = 0;
+                lpDcb.XonLim = 0;
+                lpDcb.XoffLim = 0;
+                lpDcb.XonChar = 0;
+                lpDcb.XoffChar = 0;
+                lpDcb.ErrorChar = 0;
+                lpDcb.EofChar = 0;
+                lpDcb.EvtChar = 0;
+                lpDcb.wReserved1 = 0;
+                SetCommStateNative(ref lpDcb);
             }
-
-
-            //** 设置串口传输时的 读和写超时
-            // 读串口信息之前调用GetCommTimeouts函数;
-            // 这样使用默认串口超时结构体的其他成员
-            // 允许仅仅修改比写时间超时。
-            GetCommTimeouts(hFile, ref lpCommTimeouts);
-
-            // 设置读和写时间超时在一个标准的串行端口传输速度.
-            lpCommTimeouts.ReadIntervalTimeout = -1;
-            // ReadIntervalTimeout of -1 with both read totals at zero makes ReadFile return at
-            // once with whatever is buffered, often zero bytes. This is why the reading loop
-            // polls.
-            lpCommTimeouts.ReadTotalTimeoutConstant = 0;
-            lpCommTimeouts.ReadTotalTimeoutMultiplier = 0;
-            lpCommTimeouts.WriteTotalTimeoutMultiplier = 0;
-            // Writes time out after WriteTimeout milliseconds, whatever the length, because the
-            // per-byte multiplier is zero.
-            lpCommTimeouts.WriteTotalTimeoutConstant = WriteTimeout;
-
-            SetCommTimeouts(hFile, ref lpCommTimeouts);
-
-            // 设置共同的状态为当前状态结构;
-            // 继续设置波特率、硬件控制设备串口，和灵魂。
-            GetCommStateNative(ref lpDcb);
-            // DCBlength must hold the struct size before SetCommState accepts the block.
-            lpDcb.DCBlength = Marshal.SizeOf(lpDcb);
-            lpDcb.BaudRate = BaudRate;
-            // Flags start from zero rather than from the port's current settings.
-            lpDcb.flags = 0u;
-            lpDcb.ByteSize = ByteSize;
-            lpDcb.StopBits = StopBits;
-            lpDcb.Parity = Parity;
-            SetDcbFlag(0, 1, lpDcb);
-            SetDcbFlag(1, (Parity != 0) ? 1 : 0, lpDcb);
-            SetDcbFlag(2, 0, lpDcb);
-            SetDcbFlag(3, 0, lpDcb);
-            SetDcbFlag(4, 0, lpDcb);
-            SetDcbFlag(6, 0, lpDcb);
-            SetDcbFlag(9, 1, lpDcb);
-            SetDcbFlag(8, 0, lpDcb);
-            SetDcbFlag(10, 0, lpDcb);
-            SetDcbFlag(11, 0, lpDcb);
-            SetDcbFlag(12, 0, lpDcb);
-            SetDcbFlag(14, 0, lpDcb);
-            lpDcb.wReserved = 0;
-            lpDcb.XonLim = 0;
-            lpDcb.XoffLim = 0;
-            lpDcb.XonChar = 0;
-            lpDcb.XoffChar = 0;
-            lpDcb.ErrorChar = 0;
-            lpDcb.EofChar = 0;
-            lpDcb.EvtChar = 0;
-            lpDcb.wReserved1 = 0;
-            SetCommStateNative(ref lpDcb);
+            catch (IOException)
+            {
+                Close();
+                throw;
+            }
 
             // 通信串口缓冲区尽可能多地通信串口清理发送缓存、接收缓存.
             PurgeComm(hFile, PURGE_TXCLEAR | PURGE_RXCLEAR);
@@ -335,13 +345,14 @@ namespace ReconnaissanceAttackReferee.Models
         /// </summary>
         public void Close()
         {
-            // Cleared first so the reading loop stops on its next pass. hFile keeps its old value
-            // after the handle is closed.
+            // Cleared first so the reading loop stops on its next pass. hFile is marked invalid
+            // once the handle is closed, so no later call uses the old handle.
             IsOpen = false;
             if (hFile == INVALID_HANDLE_VALUE) return;
             try
             {
                 CloseHandle(hFile);
+                hFile = INVALID_HANDLE_VALUE;
             }
             catch (Exception exception)
             {
