@@ -59,6 +59,19 @@ namespace ReconnaissanceAttackReferee.Tests
 
         private static string Read(string file, string sheet) => Show(ExcelOperation.GetEntities<Pilot>(file, sheet));
 
+        private static Pilot[] Many(int count) => Enumerable.Range(1, count).Select(i => P("G1", "A" + i, i.ToString())).ToArray();
+
+        /// <summary>
+        /// The file's length against that of the same workbook written afresh, so bytes left over
+        /// from a longer earlier file show.
+        /// </summary>
+        private void AssertNoStaleBytes(string file)
+        {
+            var copy = FilePath("rewritten.xls");
+            ExcelOperation.CopyFile(file, copy);
+            Assert.Equal(new FileInfo(copy).Length, new FileInfo(file).Length);
+        }
+
         [Fact]
         public void CopyFile_ReturnsFirstSheetName_AndWritesReadableCopy()
         {
@@ -95,27 +108,40 @@ namespace ReconnaissanceAttackReferee.Tests
         [Fact]
         public void ImportToSingleSheetWithCover_ReplacesOldRows()
         {
-            var file = Seed("S", P("G1", "A", "1"), P("G1", "B", "2"));
+            var file = Seed("S", Many(300));
 
             ExcelOperation.ImportToSingleSheetWithCover(file, "S", new List<Pilot> {P("G2", "C", "3", 9)});
 
             Assert.Equal("G2/C/3/9", Read(file, "S"));
             Assert.Equal(Headers, ExcelOperation.GetFileHeaderNames(file, 0));
+            AssertNoStaleBytes(file);
+        }
+
+        [Fact]
+        public void ImportToSingleSheetWithCover_CreatesAMissingSheet()
+        {
+            var file = Seed("S", P("G1", "A", "1", 5));
+
+            ExcelOperation.ImportToSingleSheetWithCover(file, "New", new List<Pilot> {P("G2", "C", "3", 9)});
+
+            Assert.Equal("G1/A/1/5", Read(file, "S"));
+            Assert.Equal("G2/C/3/9", Read(file, "New"));
         }
 
         [Fact]
         public void ExportSingleSheetWithCut_MovesSheetToDestAndBackup()
         {
-            var file = Seed("S", P("G1", "A", "1", 5));
+            var file = Seed("S", Many(300));
             ExcelOperation.CreateTabel(file, "Keep", typeof(Pilot));
             string dest = FilePath("dest.xls"), backup = FilePath("backup.xls");
 
             ExcelOperation.ExportSingleSheetWithCut(file, "S", dest, backup);
 
-            Assert.Equal("G1/A/1/5", Read(dest, "S"));
-            Assert.Equal("G1/A/1/5", Read(backup, "S"));
+            Assert.Equal(Show(Many(300)), Read(dest, "S"));
+            Assert.Equal(Show(Many(300)), Read(backup, "S"));
             Assert.False(ExcelOperation.TableExits(file, "S"));
             Assert.True(ExcelOperation.TableExits(file, "Keep"));
+            AssertNoStaleBytes(file);
         }
 
         [Fact]

@@ -186,10 +186,11 @@ namespace NPOIUtil
 				{
 					workboot = new NPOI.XSSF.UserModel.XSSFWorkbook(fileInfo);
 				}
-				// The old sheet is removed and a new sheet with the same name is created, so its
-				// previous rows are dropped and the sheet now sits last in the workbook.
+				// The old sheet, when there is one, is removed and a new sheet with the same name is
+				// created, so its previous rows are dropped and the sheet now sits last in the workbook.
 				var index = workboot.GetSheetIndex(tablename);
-				workboot.RemoveSheetAt(index);
+				if (index >= 0)
+					workboot.RemoveSheetAt(index);
 				sheet = workboot.CreateSheet(tablename);
 				var headerRow = sheet.CreateRow(0);
 				// Column order comes from SequenceAttribute.No. Every public property needs that
@@ -218,7 +219,7 @@ namespace NPOIUtil
 					}
 					Update<T>(row, entities[i]);
 				}
-				excelStream = File.Open(fileName, FileMode.Open, FileAccess.Write);
+				excelStream = File.Open(fileName, FileMode.Create, FileAccess.Write);
 				workboot.Write(excelStream);
 			}
 			finally
@@ -267,7 +268,7 @@ namespace NPOIUtil
 				if (!string.IsNullOrEmpty(backupName))
 					SaveSingleSheetAs(sheet, tablename, backupName);
 				workboot.RemoveSheetAt(index);
-				excelStream = File.Open(sourcefileName, FileMode.Open, FileAccess.Write);
+				excelStream = File.Open(sourcefileName, FileMode.Create, FileAccess.Write);
 				workboot.Write(excelStream);
 			}
 			finally
@@ -873,12 +874,16 @@ namespace NPOIUtil
 				{
 					cellValue = null;
 				}
-				else if (row.GetCell(i).CellType == CellType.Numeric)
+				else if (row.GetCell(i).CellType == CellType.Numeric || row.GetCell(i).CellType == CellType.Formula
+					&& row.GetCell(i).CachedFormulaResultType == CellType.Numeric)
 				{
-					// Numeric cells are read as double; every other non-empty cell is read as
-					// text.
+					// Numeric cells and numeric formula results are read as double, boolean ones as
+					// bool; every other non-empty cell is read as text.
 					cellValue = row.GetCell(i).NumericCellValue;
 				}
+				else if (row.GetCell(i).CellType == CellType.Boolean || row.GetCell(i).CellType == CellType.Formula
+					&& row.GetCell(i).CachedFormulaResultType == CellType.Boolean)
+					cellValue = row.GetCell(i).BooleanCellValue;
 				else
 					cellValue = row.GetCell(i).StringCellValue;
 				if (properties[i].PropertyType == typeof(string))
