@@ -26,12 +26,13 @@ namespace ReconnaissanceAttackReferee.Tests
 
         static ProgramFolderTest()
         {
-            // The program builds its paths as BaseDirectory + name, which .NET Framework ends with a
-            // separator; xunit's test domain under Mono does not.
+            // The program builds its paths as BaseDirectory + name, its own folder ending with a
+            // separator. The tests run in the test host's domain (xunit.runner.json), whose base is
+            // the host's folder, so under Mono it is pointed at this folder.
             var setup = (AppDomainSetup) typeof(AppDomain).GetProperty("SetupInformationNoCopy",
                 BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
-            if (setup != null && !setup.ApplicationBase.EndsWith("/"))
-                setup.ApplicationBase += "/";
+            if (setup != null)
+                setup.ApplicationBase = Path.GetDirectoryName(typeof(ProgramFolderTest).Assembly.Location) + "/";
             Folder = AppDomain.CurrentDomain.BaseDirectory;
             Shipped = new[] {ConstInfo.TargetsFileName, ConstInfo.ViolationFileName}.ToDictionary(file => file, File.ReadAllBytes);
         }
