@@ -749,7 +749,7 @@ namespace NPOIUtil
 				}
 				var destVals = GetEntities<T>(sheet, fileExtend);
 				var dataProperties = typeof(T).GetProperties();
-				var properties1 = dataProperties.OrderBy(property => ((SequenceAttribute)property.GetCustomAttribute(typeof(SequenceAttribute), false)).No).ToArray();
+				var orderedProperties = dataProperties.OrderBy(property => ((SequenceAttribute)property.GetCustomAttribute(typeof(SequenceAttribute), false)).No).ToArray();
 				var propConditions = dataProperties.Where(property => property.GetCustomAttributes(typeof(CustomAttributes.AddConditionAttribute), false).Length > 0).ToArray();
 				string messageDuplicate = string.Empty;
 				// Records before the duplicate stay appended, and the file is written either way.
@@ -762,7 +762,7 @@ namespace NPOIUtil
 						break;
 					
 					var row = sheet.CreateRow(sheet.LastRowNum + 1);
-					for (var j = 0; j < properties1.Length; j++)
+					for (var j = 0; j < orderedProperties.Length; j++)
 					{
 						row.Cells.Add(row.CreateCell(j));
 					}
