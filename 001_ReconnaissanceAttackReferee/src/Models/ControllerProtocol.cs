@@ -12,7 +12,7 @@ namespace ReconnaissanceAttackReferee.Models
     /// </summary>
     public class ControllerProtocol
     {
-        byte header = (byte)0x54;
+        byte header = 0x54;
 
         public byte Header { get => header; set => header = value; }
 
@@ -73,7 +73,7 @@ namespace ReconnaissanceAttackReferee.Models
             if (bytes == null || bytes.Length < 3)
                 return false;
 
-            var flag = false;
+            var isValid = false;
             header = bytes[0];
             iD = bytes[1];
             dataSize = bytes[2];
@@ -89,9 +89,9 @@ namespace ReconnaissanceAttackReferee.Models
                 // giving 0 to 255 on little-endian machines.
                 if (iD == 0x07)
                 {//得分
-                    byte[] text = new byte[4];
-                    text[0] = bytes.Skip(3 + i).Take(1).ToArray().First();
-                    data[i] = BitConverter.ToInt32(text, 0).ToString();
+                    byte[] valueBytes = new byte[4];
+                    valueBytes[0] = bytes.Skip(3 + i).Take(1).ToArray().First();
+                    data[i] = BitConverter.ToInt32(valueBytes, 0).ToString();
                 }
                 else
                     data[i] = Encoding.ASCII.GetString(bytes.Skip(3 + i).Take(1).ToArray());
@@ -105,9 +105,9 @@ namespace ReconnaissanceAttackReferee.Models
                 check = CalCheckSum(bytes, (uint)(bytes.Length - 1));
 
             if (check == bytes[bytes.Length - 1])
-                flag = true;
+                isValid = true;
 
-            return flag;
+            return isValid;
         }
 
         /// <summary>

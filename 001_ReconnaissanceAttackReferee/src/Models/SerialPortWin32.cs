@@ -170,20 +170,20 @@ namespace ReconnaissanceAttackReferee.Models
         internal void SetDcbFlag(int whichFlag, int setting, ref Dcb dcb)
         {
             setting <<= whichFlag;
-            uint num;
+            uint mask;
             if (whichFlag == 4 || whichFlag == 12)
             {
-                num = 3u;
+                mask = 3u;
             }
             else if (whichFlag == 15)
             {
-                num = 131071u;
+                mask = 131071u;
             }
             else
             {
-                num = 1u;
+                mask = 1u;
             }
-            dcb.flags &= ~(num << whichFlag);
+            dcb.flags &= ~(mask << whichFlag);
             dcb.flags |= (uint)setting;
         }
 
