@@ -44,12 +44,12 @@ namespace ReconnaissanceAttackReferee.Models
             if (left.Status.Equals("已完成") && right.Status.Equals("已完成"))
             {
                 // Arguments are reversed so the higher score sorts first.
-                var temp = right.TotalScore.CompareTo(left.TotalScore);
+                var byScore = right.TotalScore.CompareTo(left.TotalScore);
 
-                if (temp == 0)
+                if (byScore == 0)
                     return left.DetectTime.CompareTo(right.DetectTime);
                 else
-                    return temp;
+                    return byScore;
             }
             else if (left.Status.Equals("已完成") && !right.Status.Equals("已完成"))
                 return -1;
