@@ -998,24 +998,24 @@ namespace ReconnaissanceAttackReferee
                         target.Location = _AutoSize.MathLocation(location, false);
                     }
 
-                    _targets = ExcelOperation.GetEntities<TargetsSetting>(ConstInfo.TargetsFileName, "察打目标");
+                    _targets = ExcelOperation.GetEntities<TargetsSetting>(ConstInfo.TargetsFileName, ConstInfo.DetectAndATargetsSheet);
                     // With no target sheet, one is built from the enum: IDs 9 and above go to
                     // region R, the rest to L, and the list is written back so later runs read it
                     // from the file.
                     if (_targets == null || _targets.Count <= 0)
                     {
                         _targets = new List<TargetsSetting>();
-                        var ss = Enum.GetNames(typeof(EnumTargets));
-                        var id = Enum.GetValues(typeof(EnumTargets));
-                        for (var j = 0; j < ss.Length; j++)
+                        var names = Enum.GetNames(typeof(EnumTargets));
+                        var ids = Enum.GetValues(typeof(EnumTargets));
+                        for (var j = 0; j < names.Length; j++)
                         {
                             var region = "L";
-                            if (Convert.ToInt32(id.GetValue(j)) >= 9)
+                            if (Convert.ToInt32(ids.GetValue(j)) >= 9)
                                 region = "R";
                             _targets.Add(new TargetsSetting
                             {
-                                TargetName = ss[j],
-                                ID = Convert.ToInt32(id.GetValue(j)).ToString(),
+                                TargetName = names[j],
+                                ID = Convert.ToInt32(ids.GetValue(j)).ToString(),
                                 AttackScore = 100,
                                 DetectScore = 50,
                                 IsRandomSource = 1,
@@ -1024,7 +1024,7 @@ namespace ReconnaissanceAttackReferee
                         }
 
 
-                        ExcelOperation.AppendFileRange(ConstInfo.TargetsFileName, "察打目标", _targets);
+                        ExcelOperation.AppendFileRange(ConstInfo.TargetsFileName, ConstInfo.DetectAndATargetsSheet, _targets);
                     }
 
                     lblGameMode.Text = "察打一体";
@@ -1098,21 +1098,21 @@ namespace ReconnaissanceAttackReferee
                         target.Location = _AutoSize.MathLocation(location, false);
                     }
 
-                    _targets = ExcelOperation.GetEntities<TargetsSetting>(ConstInfo.TargetsFileName, "侦察目标");
+                    _targets = ExcelOperation.GetEntities<TargetsSetting>(ConstInfo.TargetsFileName, ConstInfo.DetectTargetsSheet);
                     if (_targets == null || _targets.Count <= 0)
                     {
                         _targets = new List<TargetsSetting>();
-                        var ss = Enum.GetNames(typeof(EnumTargets));
-                        var id = Enum.GetValues(typeof(EnumTargets));
-                        for (var j = 0; j < ss.Length; j++)
+                        var names = Enum.GetNames(typeof(EnumTargets));
+                        var ids = Enum.GetValues(typeof(EnumTargets));
+                        for (var j = 0; j < names.Length; j++)
                         {
                             var region = "L";
-                            if (Convert.ToInt32(id.GetValue(j)) >= 9)
+                            if (Convert.ToInt32(ids.GetValue(j)) >= 9)
                                 region = "R";
                             _targets.Add(new TargetsSetting
                             {
-                                TargetName = ss[j],
-                                ID = Convert.ToInt32(id.GetValue(j)).ToString(),
+                                TargetName = names[j],
+                                ID = Convert.ToInt32(ids.GetValue(j)).ToString(),
                                 AttackScore = 100,
                                 DetectScore = 100,
                                 IsRandomSource = 1,
@@ -1121,7 +1121,7 @@ namespace ReconnaissanceAttackReferee
                         }
 
 
-                        ExcelOperation.AppendFileRange(ConstInfo.TargetsFileName, "侦察目标", _targets);
+                        ExcelOperation.AppendFileRange(ConstInfo.TargetsFileName, ConstInfo.DetectTargetsSheet, _targets);
                     }
 
                     lblGameMode.Text = "侦察";
@@ -1213,7 +1213,7 @@ namespace ReconnaissanceAttackReferee
             // ViolationScore is stored as "name,score;" pairs, e.g. "Crash,-50;Out,-20;"; an item
             // missing from the string shows as 0.
             var violation = player.ViolationScore.Split(';')
-                .Where(violation1 => violation1.Contains(scoreBoard.ScoreName)).FirstOrDefault();
+                .Where(offenseRecord => offenseRecord.Contains(scoreBoard.ScoreName)).FirstOrDefault();
 
             if (!string.IsNullOrEmpty(violation))
             {
