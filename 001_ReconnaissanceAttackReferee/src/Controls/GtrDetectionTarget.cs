@@ -38,9 +38,9 @@ namespace ReconnaissanceAttackReferee.Controls
                 // Images are swapped only while a background image is already set.
                 if (this.BackgroundImage != null)
                 {
-                    // The enum's default value maps to UnexposeImage, Exposed maps to ExposeImage,
-                    // and every other value maps to NomalImage.
-                    if (status == default(Models.EnumTargetStatus))
+                    // Unexposed maps to UnexposeImage, Exposed maps to ExposeImage, and every other
+                    // value maps to NomalImage.
+                    if (status == Models.EnumTargetStatus.Unexposed)
                     {
                         this.BackgroundImage = UnexposeImage;
                     }

@@ -378,8 +378,8 @@ namespace ReconnaissanceAttackReferee.ViewModels
                         // Passes on only the first data slot as the detected target, then
                         // acknowledges with DATAOK.
                         this.FindTargetCallBack?.Invoke(recivepacket.Data[0]);
-                        String[] Request = new string[6] { "D", "A", "T", "A", "O", "K" };
-                        this.SendTargetACK(Request);
+                        String[] Ack = new string[6] { "D", "A", "T", "A", "O", "K" };
+                        this.SendTargetACK(Ack);
                         break;
                     #endregion
                     #region 模式取值
